@@ -1,0 +1,6 @@
+/// <summary>
+/// A link taken after a trade.
+/// </summary>
+public class BBTradeLink : BBStoryLink
+{
+}

@@ -15,13 +15,11 @@ public class BBFitToScreen : MonoBehaviour
     {
         float orthosize = Camera.mainCamera.orthographicSize;
         float screenHeight = BBGameScreen.Height();
-        // World units per pixel, so the width can be converted into world units.
+        // World units per pixel, so both limits are the visible area in world units.
         float orthoFactor = orthosize / (screenHeight / 2);
         float screenWidth = BBGameScreen.Width() * orthoFactor;
 
-        // Height is kept in pixels while the width is in world units, so the two limits only agree
-        // when orthoFactor is 1.
-        pixelHeight = screenHeight;
+        pixelHeight = screenHeight * orthoFactor;
         pixelWidth = screenWidth;
 
         myWidth = transform.localScale.x;

@@ -34,7 +34,7 @@ void Update()
 	if( timeleft <= 0.0 )
 	{
 		// display two fractional digits (f2 format)
-		currentFPS = (accum/frames) / updateInterval;
+		currentFPS = accum/frames;
 		// If textMesh was not assigned, the warning above was printed and this line throws.
 		textMesh.text = version + ":" + currentFPS.ToString("f2");
 		timeleft = updateInterval;

@@ -8,7 +8,7 @@ public class BBPageMarker : MonoBehaviour
     public Color activeColor = Color.white;
     public Color inactiveColor = Color.grey;
     /// <summary>
-    /// Unused; the inactive scale below is fixed at 0.75.
+    /// Inactive markers are shrunk to this fraction of their original size.
     /// </summary>
     public float inactiveScaleFactor = 0.7f;
     private Vector3 originalScale;
@@ -30,7 +30,7 @@ public class BBPageMarker : MonoBehaviour
         else
         {
             renderer.material.color = inactiveColor;
-            transform.localScale = originalScale * 0.75f;
+            transform.localScale = originalScale * inactiveScaleFactor;
         }
     }
 }

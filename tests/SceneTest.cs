@@ -45,6 +45,23 @@ public class SceneTest
         return controller;
     }
 
+    /// <summary>A sprite with its renderer on this object.</summary>
+    protected static BBSpriteController sprite(GameObject g, float width = 10, float height = 10)
+    {
+        g.AddComponent<Renderer>();
+        BBSpriteController s = g.AddComponent<BBSpriteController>();
+        s.pixelWidth = width;
+        s.pixelHeight = height;
+        return s;
+    }
+
+    protected static GameObject child(GameObject parent, string name)
+    {
+        GameObject g = make(name);
+        g.transform.parent = parent.transform;
+        return g;
+    }
+
     protected static GameObject link(int index)
     {
         return GameObject.FindGameObjectsWithTag("touchable")[index];

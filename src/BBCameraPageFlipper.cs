@@ -19,6 +19,16 @@ private Vector3 resetPosition;
 
 	void Start () {
 		setup();
+		BBNotificationServer.instance.addObserver(gameObject,"BBFlipForward");
+		BBNotificationServer.instance.addObserver(gameObject,"BBFlipBackward");
+	}
+	
+	public void BBFlipForward () {
+		doFlipForward();
+	}
+	
+	public void BBFlipBackward () {
+		doFlipBackward();
 	}
 	
 	public void setup() {
@@ -43,9 +53,7 @@ private Vector3 resetPosition;
 	
 	public void reset() {
 		pageFlipCam.rect = resetRect;
-		// setup stores localPosition, but this restores the world position, so the two agree only
-		// when the camera's parent is at the origin.
-		pageFlipCam.transform.position = resetPosition;
+		pageFlipCam.transform.localPosition = resetPosition;
 	}
 	
 	public void doFlipForward() {
@@ -96,14 +104,14 @@ private Vector3 resetPosition;
 		position.x = Mathf.Lerp(startX,endX,fCurrLerp);		
 		pageFlipCam.transform.localPosition = position;
 		
-		// The edge sprite widens from 5 px to full width up to halfway, then narrows again. Lerp's
-		// t is not remapped, so at t = 0.5 the width is halfway, not at its peak.
+		// The edge sprite widens from 5 px to full width up to halfway, then narrows again, each
+		// half on its own 0..1 t.
 		if(fCurrLerp > 0.5) {
-			pageCell.pixelWidth = Mathf.Lerp(fullPixelWidth,startPixelWidth,fCurrLerp);
+			pageCell.pixelWidth = Mathf.Lerp(fullPixelWidth,startPixelWidth,(fCurrLerp - 0.5f) * 2);
 		}
 		else
 		{
-			pageCell.pixelWidth = Mathf.Lerp(startPixelWidth,fullPixelWidth,fCurrLerp);
+			pageCell.pixelWidth = Mathf.Lerp(startPixelWidth,fullPixelWidth,fCurrLerp * 2);
 		}
 		
 		pageCellPosition.x = Mathf.Lerp(startCell,endCell,fCurrLerp);
@@ -160,11 +168,11 @@ private Vector3 resetPosition;
 		pageFlipCam.transform.localPosition = position;
 
 		if(fCurrLerp > 0.5) {
-			pageCell.pixelWidth = Mathf.Lerp(fullPixelWidth,startPixelWidth,fCurrLerp);
+			pageCell.pixelWidth = Mathf.Lerp(fullPixelWidth,startPixelWidth,(fCurrLerp - 0.5f) * 2);
 		}
 		else
 		{
-			pageCell.pixelWidth = Mathf.Lerp(startPixelWidth,fullPixelWidth,fCurrLerp);
+			pageCell.pixelWidth = Mathf.Lerp(startPixelWidth,fullPixelWidth,fCurrLerp * 2);
 		}
 
 		pageCellPosition.x = Mathf.Lerp(startCell,endCell,fCurrLerp);

@@ -13,9 +13,9 @@ public class BBAchievementItem : MonoBehaviour
     public void setAchievement(BBAchievement anAchievement)
     {
         achievement = anAchievement;
-        // Only the part after the first colon becomes the description; any later colons drop the
-        // remaining text.
-        string[] components = anAchievement.description.Split(new char[] { ":"[0] });
+        // The title is the part before the first colon; all after it, later colons too, is the
+        // description.
+        string[] components = anAchievement.description.Split(new char[] { ":"[0] }, 2);
         setTitle(components[0]);
         if (components.Length > 1)
         {

@@ -81,16 +81,24 @@ public class SceneTest
         return GUI.drawn.Find(d => d.text == text);
     }
 
-    /// <summary>Clicks the middle of what the last frame drew with this text.</summary>
+    /// <summary>Clicks the middle of what the last frame drew with this text; one frame takes the
+    /// click and the next draws what follows.</summary>
     protected static void click(string text)
     {
-        Rect r = drawn(text).rect;
-        Player.Click(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
+        click(drawn(text));
+    }
+
+    protected static void click(GUI.Drawn button)
+    {
+        Player.Click(new Vector2(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2));
+        Player.Frame();
         Player.Frame();
     }
 
-    protected static void type(Rect area, string text)
+    /// <summary>Types into the text area that the last frame drew.</summary>
+    protected static void type(string text)
     {
+        Rect area = GUI.drawn.Find(d => d.kind == "TextArea").rect;
         Player.Type(new Vector2(area.x + 1, area.y + 1), text);
         Player.Frame();
     }

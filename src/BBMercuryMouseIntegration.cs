@@ -11,8 +11,7 @@ public class BBMercuryMouseIntegration : MonoBehaviour
     public string status = string.Empty;
 
     /// <summary>
-    /// Only shows a centred status box while a reload is in progress. The centre is computed for a
-    /// fixed 1024x768 screen, not the real size.
+    /// Only shows a status box, centred on the screen, while a reload is in progress.
     /// </summary>
     void OnGUI()
     {
@@ -24,7 +23,7 @@ public class BBMercuryMouseIntegration : MonoBehaviour
         float width = 500;
         float height = 80;
         float gutter = 20;
-        Rect r = new Rect((1024 - width) / 2, (768 - height) / 2, width, height);
+        Rect r = new Rect((BBGameScreen.Width() - width) / 2, (BBGameScreen.Height() - height) / 2, width, height);
         GUI.Box(r, string.Empty);
         r.x += gutter;
         r.y += gutter;

@@ -87,19 +87,10 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Removes a game object with its children.</summary>
         public static void Destroy(Object obj)
         {
-            GameObject g = obj as GameObject;
-            if (g == null)
-            {
-                Component c = obj as Component;
-                if (c != null)
-                {
-                    c.gameObject.components.Remove(c);
-                    c.destroyed = true;
-                }
-                return;
-            }
+            GameObject g = (GameObject)obj;
             g.transform.parent = null;
             g.destroyTree();
         }
@@ -116,10 +107,6 @@ namespace UnityEngine
 
         public Transform transform;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -228,7 +215,7 @@ namespace UnityEngine
         public void SetActiveRecursively(bool state)
         {
             active = state;
-            foreach (Transform child in transform.children)
+            foreach (Transform child in transform.children.ToArray())
             {
                 child.gameObject.SetActiveRecursively(state);
             }
@@ -279,11 +266,9 @@ namespace UnityEngine
         public Renderer renderer { get { return gameObject.renderer; } }
         public Camera camera { get { return gameObject.camera; } }
         public Collider collider { get { return gameObject.collider; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }

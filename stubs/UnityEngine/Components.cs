@@ -87,15 +87,13 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         Color[] pixels;
-        public int width;
-        public int height;
+        int width;
         public FilterMode filterMode = FilterMode.Bilinear;
         public TextureWrapMode wrapMode;
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             this.width = width;
-            this.height = height;
             pixels = new Color[width * height];
         }
 

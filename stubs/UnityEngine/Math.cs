@@ -10,7 +10,6 @@ namespace UnityEngine
         public static Vector2 zero { get { return new Vector2(0, 0); } }
 
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3

@@ -22,9 +22,9 @@ namespace UnityEngine
 
         public static bool quit { get; internal set; }
 
-        /// <summary>Ends the last scene and starts an empty one at this screen size, with a new
-        /// persistent data folder (a fresh temporary one unless given) and no preferences.</summary>
-        public static void NewScene(int width = 1024, int height = 768, bool fullScreen = false, string persistentDataPath = null)
+        /// <summary>Ends the last scene and starts an empty one at this screen size, windowed, with
+        /// a fresh temporary persistent data folder and no preferences.</summary>
+        public static void NewScene(int width = 1024, int height = 768)
         {
             foreach (GameObject g in scene.ToArray())
             {
@@ -34,8 +34,8 @@ namespace UnityEngine
             Time.time = 0;
             Time.deltaTime = 0;
             Time.timeScale = 1;
-            Screen.SetResolution(width, height, fullScreen);
-            Application.persistentDataPath = persistentDataPath ?? Directory.CreateTempSubdirectory("reader").FullName;
+            Screen.SetResolution(width, height, false);
+            Application.persistentDataPath = Directory.CreateTempSubdirectory("reader").FullName;
             PlayerPrefs.values.Clear();
             GUI.reset();
             quit = false;

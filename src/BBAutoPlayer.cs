@@ -56,8 +56,12 @@ void playLoop()
 		}
 	}
 	
-	// Random.Range with int arguments excludes the upper bound, so the index is always valid when
-	// there is at least one link.
+	// With nothing to tap, e.g. between scenes, the scan is tried again after loopDelay. Random.Range
+	// with int arguments excludes the upper bound, so the index is always valid.
+	if(validLinks.Count == 0) {
+		Invoke("playLoop",loopDelay);
+		return;
+	}
 	int linkIndex = UnityEngine.Random.Range(0,validLinks.Count);
 	GameObject validLink = validLinks[linkIndex] as GameObject;
 	BBStoryLinkAction linkAction = (BBStoryLinkAction) validLink.GetComponent(typeof(BBStoryLinkAction));

@@ -36,12 +36,13 @@ public class ReaderTest : SceneTest
     }
 
     [Fact]
-    public void autoPlayTapsARestartTargetBeforeAnyLink()
+    public void autoPlayTapsARestartTargetBeforeAnyLinkAfterAScanThatFoundNothing()
     {
+        make("autoPlayer").AddComponent<BBAutoPlayer>();
+        Player.Run(2);
         BBGameController controller = reader();
         GameObject restart = make("AutoPlay_Restart", "touchable");
         restart.AddComponent<BBStoryLinkAction>().storyLink = new BBStoryLink { sectionID = 4 };
-        make("autoPlayer").AddComponent<BBAutoPlayer>();
 
         Player.Run(2);
 

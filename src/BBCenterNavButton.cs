@@ -52,11 +52,12 @@ private Vector2 touchDown;
 			return;
 		}
 		
-		// A new touchIndex starts a gesture. Later events with the same index are compared with
-		// the recorded touch-down point.
-		if(thisTouchID != touch.touchIndex) {
+		// A new touchIndex or a touch-down starts a gesture and clears the last swipe. Later events
+		// with the same index are compared with the recorded touch-down point.
+		if(thisTouchID != touch.touchIndex || touch.phase == TouchPhase.Began) {
 			touchDown = touch.screenPosition;
 			thisTouchID = touch.touchIndex;
+			swipeTouchID = -1;
 		}
 		else {
 			// check for swipe
@@ -109,8 +110,8 @@ private Vector2 touchDown;
 	
 	void swipeDown(int theTouchID)
 	{
-		// swipeTouchID lets each touch fire at most one swipe, however many move events follow. It
-		// is never reset, so a touch that reuses the same index cannot swipe again.
+		// swipeTouchID lets each touch fire at most one swipe, however many move events follow; the
+		// next gesture clears it.
 		if(swipeTouchID == theTouchID) {
 			return;
 		}

@@ -13,24 +13,36 @@ public class PageTest : SceneTest
     [InlineData(500, 300, 600, 300, "BBFlipBackward")]
     public void navStripTurnsTapsAndSwipesIntoOneNotification(float x0, float y0, float x1, float y1, string expected)
     {
-        mainCamera(384);
-        GameObject strip = make("navStrip");
-        strip.AddComponent<Collider>();
-        strip.AddComponent<BBCenterNavButton>();
+        BBTouchEvent touch = navStripTouch();
         Recorder recorder = Recorder.listen("BBFlipForward", "BBFlipBackward", "BBTogglePageButtons");
-        Player.Frame();
 
-        Assert.Equal(1024, strip.transform.localScale.x);
-        Assert.Equal("touchable", strip.tag);
+        Assert.Equal(1024, touch.touchedObject.transform.localScale.x);
+        Assert.Equal("touchable", touch.touchedObject.tag);
         // One touch: down, moved twice, and lifted where it began.
-        BBTouchEvent touch = new BBTouchEvent();
-        touch.touchedObject = strip;
         send(touch, TouchPhase.Began, x0, y0);
         send(touch, TouchPhase.Moved, x1, y1);
         send(touch, TouchPhase.Moved, x1, y1);
         send(touch, TouchPhase.Ended, x0, y0);
 
         Assert.Equal(new[] { expected }, recorder.heard);
+    }
+
+    [Fact]
+    public void navStripTakesEachNewTouchOnTheSameIndexAfreshAfterASwipe()
+    {
+        // Like a finger index, one touchIndex for three touches in turn.
+        BBTouchEvent touch = navStripTouch();
+        Recorder recorder = Recorder.listen("BBFlipForward", "BBFlipBackward", "BBTogglePageButtons");
+        send(touch, TouchPhase.Began, 500, 300);
+        send(touch, TouchPhase.Moved, 400, 300);
+        send(touch, TouchPhase.Ended, 400, 300);
+        send(touch, TouchPhase.Began, 900, 300);
+        send(touch, TouchPhase.Ended, 900, 300);
+        send(touch, TouchPhase.Began, 500, 300);
+        send(touch, TouchPhase.Moved, 500, 400);
+        send(touch, TouchPhase.Ended, 500, 300);
+
+        Assert.Equal(new[] { "BBFlipForward", "BBFlipForward", "BBTogglePageButtons" }, recorder.heard);
     }
 
     [Fact]
@@ -124,6 +136,19 @@ public class PageTest : SceneTest
         BBNotificationServer.instance.postNotification("BBHidePageButtons");
         Player.Run(0.6f);
         Assert.Equal(-450, slider.bottomButtonsNonGame.transform.position.y);
+    }
+
+    /// <summary>The nav strip, started, and a touch on it.</summary>
+    static BBTouchEvent navStripTouch()
+    {
+        mainCamera(384);
+        GameObject strip = make("navStrip");
+        strip.AddComponent<Collider>();
+        strip.AddComponent<BBCenterNavButton>();
+        Player.Frame();
+        BBTouchEvent touch = new BBTouchEvent();
+        touch.touchedObject = strip;
+        return touch;
     }
 
     static void send(BBTouchEvent touch, TouchPhase phase, float x, float y)

@@ -3,6 +3,7 @@ using UnityEngine;
 public class BBDynamicTexture : MonoBehaviour {
 public Color color1 = Color.blue;
 public Color color2 = Color.red;
+Texture2D diceTexture;
 
 	// Use this for initialization
 	void Start () {
@@ -17,9 +18,12 @@ public Color color2 = Color.red;
 	
 	void changeDiceColor(Color color1, Color color2)
 	{
-		// A new texture is made every frame and the old one is never destroyed. Point filtering
-		// keeps the two colours as hard halves.
-		var t = new Texture2D(2,2, TextureFormat.ARGB32, false);
+		// One texture is made and its pixels are set again each frame. Point filtering keeps the
+		// two colours as hard halves.
+		if(diceTexture == null) {
+			diceTexture = new Texture2D(2,2, TextureFormat.ARGB32, false);
+		}
+		var t = diceTexture;
 		t.SetPixel(0,0,color1);
 		t.SetPixel(0,1,color1);
 		t.SetPixel(1,0,color2);

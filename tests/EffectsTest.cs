@@ -93,6 +93,8 @@ public class EffectsTest : SceneTest
         Assert.Equal(Color.red, texture.GetPixel(1, 0));
         Assert.Equal(FilterMode.Point, texture.filterMode);
         Assert.Equal(25, g.transform.eulerAngles.y, 0);
+        Player.Frame();
+        Assert.Same(texture, g.renderer.material.mainTexture);
     }
 
     [Fact]

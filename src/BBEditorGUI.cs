@@ -214,13 +214,14 @@ public class BBEditorGUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Requires preloadData to have run first; otherwise theCharacter is null here.
+    /// Refreshes the reader's character, so a window that started open and never ran preloadData
+    /// closes too.
     /// </summary>
     void close()
     {
         windowIsOpen = false;
         BBTouchController.instance.enableInput();
-        theCharacter.refreshStats();
+        BBGameController.instance.character.refreshStats();
     }
 
     void drawPickup()

@@ -33,6 +33,13 @@ public class EditorTest : SceneTest
         Assert.NotNull(drawn("Editor"));
         Assert.True(BBTouchController.instance.inputEnabled);
         Assert.Equal(new[] { "BBUpdateStats" }, recorder.heard);
+
+        // A window that starts open closes too.
+        make("openEditor").AddComponent<BBEditorGUI>();
+        Player.Frame();
+        click("Close");
+        Assert.Null(drawn("Debug Editor"));
+        Assert.Equal(new[] { "BBUpdateStats", "BBUpdateStats" }, recorder.heard);
     }
 
     [Fact]

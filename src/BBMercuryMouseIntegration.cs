@@ -11,7 +11,8 @@ public class BBMercuryMouseIntegration : MonoBehaviour
     public string status = string.Empty;
 
     /// <summary>
-    /// Only shows a status box, centred on the screen, while a reload is in progress.
+    /// Only shows a status box, centred on the screen, while a reload is in progress; a click on
+    /// it clears the status.
     /// </summary>
     void OnGUI()
     {
@@ -31,6 +32,7 @@ public class BBMercuryMouseIntegration : MonoBehaviour
         r.height -= gutter * 2;
         if (GUI.Button(r, status))
         {
+            status = string.Empty;
         }
     }
 
@@ -105,6 +107,7 @@ public class BBMercuryMouseIntegration : MonoBehaviour
         string destinationFile = Application.persistentDataPath + "/destinationSection.txt";
         if (!File.Exists(destinationFile))
         {
+            status = string.Empty;
             return;
         }
 

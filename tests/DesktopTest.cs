@@ -95,9 +95,10 @@ public class DesktopTest : SceneTest
     }
 
     [Fact]
-    public void mercuryMouseGivesUpAfterTenSecondsWithoutALock()
+    public void mercuryMouseGivesUpAfterTenSecondsWithoutALockAndTakesALockWithoutADestination()
     {
         newScene(1920, 1080);
+        reader();
         BBMercuryMouseIntegration integration = make("mercuryMouse").AddComponent<BBMercuryMouseIntegration>();
         Player.Frame();
         Player.Focus(true);
@@ -106,7 +107,13 @@ public class DesktopTest : SceneTest
 
         Player.Run(1);
         Assert.Equal("Something has gone wrong.", integration.status);
-        Assert.NotNull(drawn("Something has gone wrong."));
+        click("Something has gone wrong.");
+        Assert.Equal(string.Empty, integration.status);
+
+        File.WriteAllText(Application.persistentDataPath + "/lock.txt", "new data");
+        Player.Focus(true);
+        Player.Frame();
+        Assert.Equal(string.Empty, integration.status);
     }
 
     [Fact]

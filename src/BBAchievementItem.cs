@@ -15,7 +15,7 @@ public class BBAchievementItem : MonoBehaviour
         achievement = anAchievement;
         // The title is the part before the first colon; all after it, later colons too, is the
         // description.
-        string[] components = anAchievement.description.Split(new char[] { ":"[0] }, 2);
+        string[] components = anAchievement.description.Split(new char[] { ':' }, 2);
         setTitle(components[0]);
         if (components.Length > 1)
         {

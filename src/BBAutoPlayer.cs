@@ -81,7 +81,7 @@ void playLoop()
 	else {
 		loopDelay = 1.5f;
 	}
-	myFakeTouch.doFakeTouch(validLinks[linkIndex] as GameObject);
+	myFakeTouch.doFakeTouch(validLink);
 			// The touch is released 0.15 s later, and finishTouch then schedules the next loop
 			// after loopDelay.
 			Invoke("finishTouch", 0.15f);

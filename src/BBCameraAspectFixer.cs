@@ -10,7 +10,7 @@ public class BBCameraAspectFixer : MonoBehaviour
     void Start()
     {
         float aspect = (float)BBGameScreen.Width() / (float)BBGameScreen.Height();
-        float baseAspect = ((float)3 / (float)4);
+        float baseAspect = 3f / 4f;
         if (aspect >= baseAspect)
         {
             return;

@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class BBFitToScreen : MonoBehaviour
 {
-    float pixelHeight;
-    float pixelWidth;
+    float visibleHeight;
+    float visibleWidth;
     float myWidth;
     float myHeight;
 
@@ -19,8 +19,8 @@ public class BBFitToScreen : MonoBehaviour
         float orthoFactor = orthosize / (screenHeight / 2);
         float screenWidth = BBGameScreen.Width() * orthoFactor;
 
-        pixelHeight = screenHeight * orthoFactor;
-        pixelWidth = screenWidth;
+        visibleHeight = screenHeight * orthoFactor;
+        visibleWidth = screenWidth;
 
         myWidth = transform.localScale.x;
         myHeight = transform.localScale.y;
@@ -36,11 +36,11 @@ public class BBFitToScreen : MonoBehaviour
 
     public bool resizeBasedOnWidth()
     {
-        float scaleFactor = pixelWidth / myWidth;
+        float scaleFactor = visibleWidth / myWidth;
         float fittedWidth = myWidth * scaleFactor;
         float fittedHeight = myHeight * scaleFactor;
 
-        if (fittedHeight > pixelHeight)
+        if (fittedHeight > visibleHeight)
         {
             return false;
         }
@@ -51,11 +51,11 @@ public class BBFitToScreen : MonoBehaviour
 
     public bool resizeBasedOnHeight()
     {
-        float scaleFactor = pixelHeight / myHeight;
+        float scaleFactor = visibleHeight / myHeight;
         float fittedWidth = myWidth * scaleFactor;
         float fittedHeight = myHeight * scaleFactor;
 
-        if (fittedWidth > pixelWidth)
+        if (fittedWidth > visibleWidth)
         {
             return false;
         }

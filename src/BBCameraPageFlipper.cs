@@ -42,10 +42,10 @@ private Vector3 resetPosition;
 		// which centres the page.
 		var theRatio = pageWidth / pageHeight;
 		var theNewWidth = pageFlipCam.pixelHeight * theRatio;
-		var theRatio2 = theNewWidth / pageFlipCam.pixelWidth;
+		var theViewportWidth = theNewWidth / pageFlipCam.pixelWidth;
 		resetRect = pageFlipCam.rect;
-		resetRect.width = theRatio2;
-		resetRect.x = (1 - theRatio2) / 2;
+		resetRect.width = theViewportWidth;
+		resetRect.x = (1 - theViewportWidth) / 2;
 		resetPosition = pageFlipCam.transform.localPosition;
 		
 		pageCell.hide();

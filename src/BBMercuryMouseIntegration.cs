@@ -84,19 +84,19 @@ public class BBMercuryMouseIntegration : MonoBehaviour
             yield return new WaitForSeconds(interval);
         }
 
-        DateTime lastModDate = File.GetCreationTime(lockPath);
-        long lastModTicks = lastModDate.Ticks;
-        UnityEngine.Debug.Log("ticks "+lastModTicks+" "+mmLockFileCreationTime);
+        DateTime lockCreationDate = File.GetCreationTime(lockPath);
+        long lockCreationTicks = lockCreationDate.Ticks;
+        UnityEngine.Debug.Log("ticks "+lockCreationTicks+" "+mmLockFileCreationTime);
         // Data is only reparsed when the lock file's creation time differs from the last one seen,
         // so regaining focus without new output does nothing.
-        if (lastModTicks == mmLockFileCreationTime)
+        if (lockCreationTicks == mmLockFileCreationTime)
         {
             yield break;
         }
         else
         {
-            mmLockFileCreationTime = lastModTicks;
-            status = "Parsing new Data..." + lastModDate;
+            mmLockFileCreationTime = lockCreationTicks;
+            status = "Parsing new Data..." + lockCreationDate;
             checkMMFiles();
         }
     }

@@ -23,14 +23,13 @@ Texture2D diceTexture;
 		if(diceTexture == null) {
 			diceTexture = new Texture2D(2,2, TextureFormat.ARGB32, false);
 		}
-		var t = diceTexture;
-		t.SetPixel(0,0,color1);
-		t.SetPixel(0,1,color1);
-		t.SetPixel(1,0,color2);
-		t.SetPixel(1,1,color2);
-		t.Apply();
-		t.filterMode = FilterMode.Point;
-		t.wrapMode = TextureWrapMode.Clamp;
-		renderer.material.mainTexture = t;
+		diceTexture.SetPixel(0,0,color1);
+		diceTexture.SetPixel(0,1,color1);
+		diceTexture.SetPixel(1,0,color2);
+		diceTexture.SetPixel(1,1,color2);
+		diceTexture.Apply();
+		diceTexture.filterMode = FilterMode.Point;
+		diceTexture.wrapMode = TextureWrapMode.Clamp;
+		renderer.material.mainTexture = diceTexture;
 	}
 }
